@@ -1,0 +1,14 @@
+using FluffyUnderware.DevTools.Extensions;
+using UnityEngine;
+
+namespace FluffyUnderware.Curvy.Legacy
+{
+    /// <summary>
+    /// Stored as an index, so add new modes at the end.
+    /// </summary>
+    public enum SplinePathCloneBuilderMode
+    {
+        CloneIndividual,
+        CloneGroup
+    }
+}
