@@ -67,6 +67,16 @@ public class NativeGCMAndroid
 		if (_instance == null) 
 		{
 			_instance = new NativeGCMAndroid();
+
+			if (Application.platform == RuntimePlatform.Android) 
+			{
+				if (_nativeHelper == null)
+					_nativeHelper = new NativeGCMNativeHelper();
+
+				_nativeHelper.CreateInstance(RM_CLASS, RM_INSTANCE);
+				_itemDelimiter = _nativeHelper.Call<string>(RM_GET_ITEM_DELIMITER);
+				_instance.GrabConfigFromAgent();
+			}
 		}
 		return _instance;
 	}
@@ -89,20 +99,59 @@ public class NativeGCMAndroid
 			if (senderIds == null) {
 				senderIds = new string[] {};
 			}
+			_nativeHelper.Call(RM_INIT, senderIds, autoRegisterDevice, serverReceiveDeviceRegIdURL);
 		}
 	}
 
-	public void RegisterDevice() {}
+	public void RegisterDevice()
+	{
+		CallNative(RM_REGISTER_DEVICE);
+	}
 
-	public void UnregisterDevice() {}
+	public void UnregisterDevice()
+	{
+		CallNative(RM_UNREGISTER_DEVICE);
+	}
 
-	public void SendMessageToCloud(string senderId, string msgId, long timeToLive, Dictionary<string, string> parameters) {}
+	/// <summary>
+	/// The parameters go as form text, the form NativeGCMAgent parses notifications from.
+	/// </summary>
+	public void SendMessageToCloud(string senderId, string msgId, long timeToLive, Dictionary<string, string> parameters)
+	{
+		List<string> items = new List<string>();
+		foreach (KeyValuePair<string, string> item in parameters)
+			items.Add(System.Uri.EscapeDataString(item.Key) + "=" + System.Uri.EscapeDataString(item.Value));
 
-	public void PostDeviceRegistrationId() {}
+		CallNative(RM_SEND_MESSAGE_TO_CLOUD, senderId, msgId, timeToLive, string.Join("&", items.ToArray()));
+	}
 
-	public void onFocusGot() {}
+	public void PostDeviceRegistrationId()
+	{
+		CallNative(RM_POST_DEVICE_REGISTRATION_ID);
+	}
 
-	public void onFocusLost() {}
+	public void onFocusGot()
+	{
+		CallNative(RM_ON_FOCUS_GOT);
+	}
 
-	public void onBackPressed() {}
+	public void onFocusLost()
+	{
+		CallNative(RM_ON_FOCUS_LOST);
+	}
+
+	public void onBackPressed()
+	{
+		CallNative(RM_ON_BACK_PRESSED);
+	}
+
+	/// <summary>
+	/// Reaches the plug-in only on Android once a helper is set, as Init does.
+	/// </summary>
+	private void CallNative(string methodName, params object[] args)
+	{
+		if (Application.platform == RuntimePlatform.Android && _nativeHelper != null) {
+			_nativeHelper.Call(methodName, args);
+		}
+	}
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using FluffyUnderware.DevTools.Extensions;
 using FluffyUnderware.DevTools;
 
 [Obsolete]

@@ -1,4 +1,3 @@
-using FluffyUnderware.DevTools.Extensions;
 using UnityEngine;
 
 namespace FluffyUnderware.Curvy.Legacy
