@@ -29,21 +29,7 @@ public class StuntTests : GameTest
     }
 
     [Fact]
-    public void TwoTriggersWithinKeepTimeCompleteTheJump()
-    {
-        Collider player = Player();
-        GameObject first = Trigger("飞跃");
-        GameObject second = Trigger("飞跃");
-        first.SendMessage("OnTriggerEnter", player);
-        Host.Frame(10);
-        Assert.Empty(Lines());
-        second.SendMessage("OnTriggerEnter", player);
-        Assert.Equal(new[] { "Big Jump +500" }, Lines());
-        Assert.Equal(new[] { "Cheer" }, MasterAudio.played);
-    }
-
-    [Fact]
-    public void ALateTriggerDropsTheRunAndTheSameTriggerRestartsIt()
+    public void TwoTriggersWithinKeepTimeCompleteTheJumpALateOneDropsTheRunTheSameOneRestartsIt()
     {
         Collider player = Player();
         GameObject first = Trigger("飞跃");
@@ -53,8 +39,10 @@ public class StuntTests : GameTest
         second.SendMessage("OnTriggerEnter", player);
         second.SendMessage("OnTriggerEnter", player);
         Assert.Empty(Lines());
+        Host.Frame(10);
         first.SendMessage("OnTriggerEnter", player);
         Assert.Equal(new[] { "Big Jump +500" }, Lines());
+        Assert.Equal(new[] { "Cheer" }, MasterAudio.played);
     }
 
     [Fact]
