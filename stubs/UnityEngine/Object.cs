@@ -80,10 +80,6 @@ namespace UnityEngine
         internal bool asset;
         internal List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
