@@ -86,4 +86,12 @@ public class PushTests : GameTest
         AndroidJavaObject.handler = null;
         Assert.Empty(calls);
     }
+
+    [Fact]
+    public void AgentWithNoRegistrationUrlInitsThePluginWithAnEmptyOne()
+    {
+        new GameObject("Agent").AddComponent<NativeGCMAgent>().serverReceiveDeviceRegIdURL = null;
+        NativeGCMAndroid.Instance();
+        Assert.Contains("plugin.a(, True, )", calls);
+    }
 }

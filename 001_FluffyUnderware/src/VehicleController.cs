@@ -228,7 +228,7 @@ public class VehicleController : MonoBehaviour
                 IsInitialized = false;
             }
         }
-		for (index = 0; index < NumWheels; ++index)
+		for (index = 0; index < Wheels.Count; ++index)
         {
 			WheelControl wheel = Wheels [index];
 			// WheelFrictionCurve is a struct, so this keeps a private copy whose stiffness is

@@ -33,8 +33,9 @@ public class WheelColiiderEnter : MonoBehaviour
             // the same frame.
             if (target != hit.collider.gameObject)
             {
-
-                target.SendMessage("OnWheelHitExit", SendMessageOptions.DontRequireReceiver);
+                // After a landing the old target is this wheel's own object, which was never entered.
+                if (hasHit)
+                    target.SendMessage("OnWheelHitExit", SendMessageOptions.DontRequireReceiver);
                 target = hit.collider.gameObject;
                 hasHit = false;
             }

@@ -54,7 +54,7 @@ public class NativeGCMAndroid
 			if(config != null) 
 			{
 				// Only a non-empty URL is trimmed. A null URL passes through to Init.
-				if(config.serverReceiveDeviceRegIdURL != string.Empty)
+				if(!string.IsNullOrEmpty(config.serverReceiveDeviceRegIdURL))
 					config.serverReceiveDeviceRegIdURL = config.serverReceiveDeviceRegIdURL.Trim();
 
 				Init(config.senderIds, config.autoRegisterDevice, config.serverReceiveDeviceRegIdURL);
