@@ -143,7 +143,7 @@ public class TrackTests : GameTest
         Assert.Equal(10, mover.index);
         Assert.Equal(0.2f, mover.transform.position.x, 3);
 
-        new GameObject("Logger").AddComponent<triggrttrrtrt>().gameObject.SendMessage("OnTriggerEnter", Player());
+        new GameObject("Logger").AddComponent<TriggerLogger>().gameObject.SendMessage("OnTriggerEnter", Player());
         Assert.Contains("hhhhhh", log.ToString());
     }
 }

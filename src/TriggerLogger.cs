@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class triggrttrrtrt : MonoBehaviour
+public class TriggerLogger : MonoBehaviour
 {
     void OnTriggerEnter(Collider other)
     {
