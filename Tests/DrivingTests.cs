@@ -153,7 +153,7 @@ public class DrivingTests : GameTest
 
         road.SendMessage("OnTriggerExit", body);
         Assert.Null(trigger.target);
-        car.transform.eulerAngles = new Vector3(0, 0, 0);
+        car.transform.eulerAngles = Vector3.zero;
         car.transform.position = new Vector3(8, 0, 1);
         road.SendMessage("OnTriggerEnter", body);
         Assert.Equal(1, car.transform.position.z, 3);

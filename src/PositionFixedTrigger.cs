@@ -84,7 +84,7 @@ public class PositionFixedTrigger : MonoBehaviour
                 target.transform.position = pos;
                 // Angular velocity is cleared and speed is kept, but all of it now points along
                 // the new forward.
-                target.GetComponent<Rigidbody>().angularVelocity = new Vector3(0, 0, 0);
+                target.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
                 target.GetComponent<Rigidbody>().velocity = target.transform.forward * target.GetComponent<Rigidbody>().velocity.magnitude;
             }
         }

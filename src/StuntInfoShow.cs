@@ -34,7 +34,7 @@ public class StuntInfoShow : MonoBehaviour
             if (list[i].keepTime <= 0)
             {
                 list[i].info.color= 
-                    new Color(1, 1, 1, list[i].info.color.a - Time.deltaTime); ;
+                    new Color(1, 1, 1, list[i].info.color.a - Time.deltaTime);
                 if (list[i].info.color.a <= 0)
                 {
                     Destroy(list[i].info.gameObject);
@@ -71,7 +71,7 @@ public class StuntInfoShow : MonoBehaviour
             else
             {
                 list[0].score += score;
-                list[0].info.color =   new Color(1, 1,1, 1);
+                list[0].info.color = Color.white;
                 list[0].SetText();  
             }   
         }
